@@ -1,0 +1,9 @@
+namespace PELDEBEX.Utils.ObjectPool
+{
+    /// <summary>
+    /// Pooled buffer that carries one chunk of a transfer.
+    /// </summary>
+    public class DataObj
+    {
+    }
+}
