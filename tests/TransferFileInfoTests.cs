@@ -45,7 +45,9 @@ namespace PELDEBEX.ServerCluster.BinaryFile.Delegate.Tests
             Assert.True(info.Equals(same));
             Assert.Equal(info.GetHashCode(), same.GetHashCode());
 
-            Assert.True(info != new TransferFileInfo(path, null, new Entity("Project", Guid.NewGuid())));
+            var authored = new TransferFileInfo(path, null, new Entity("Project", Guid.NewGuid()));
+            Assert.True(info != authored);
+            Assert.True(authored != new TransferFileInfo(path, null, new Entity("Project", Guid.NewGuid())));
             Assert.True(info != new TransferFileInfo(WriteFile("b.png", "abc")));
             File.SetLastWriteTime(path, info.LastWriteTime.AddMinutes(1));
             Assert.True(info != new TransferFileInfo(path));
