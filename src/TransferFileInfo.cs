@@ -186,7 +186,6 @@ namespace PELDEBEX.ServerCluster.BinaryFile.Delegate
         /// <param name="transferFileId">标识</param>
         public TransferFileInfo(int transferFileId)
         {
-            m_id = -1;
             // An explicit id bypasses the computed hash, so such an instance equals any other
             // whose Id matches, whatever its file details.
             m_id = transferFileId;
